@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using Xunit;
+
+// Xamarin.Forms keeps the app, the platform and the main thread in static state: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Teknik_Terimler.Tests
+{
+    /// <summary>Starts the app on the phone stand-in and gives back what the phone prints.</summary>
+    sealed class PhoneSession : IDisposable
+    {
+        readonly StringWriter _output = new StringWriter();
+        readonly TextWriter _console = Console.Out;
+        readonly TextWriter _synchronized;
+        readonly Phone.Phone _phone;
+
+        public string PropertiesFile { get; }
+
+        public PhoneSession(string propertiesFile = null, int settleMilliseconds = 100)
+        {
+            PropertiesFile = propertiesFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            _synchronized = TextWriter.Synchronized(_output);
+            Console.SetOut(_synchronized);
+            _phone = new Phone.Phone(PropertiesFile, TimeSpan.FromMilliseconds(settleMilliseconds));
+            _phone.Start();
+        }
+
+        /// <summary>What the phone printed since the last call.</summary>
+        public string Printed()
+        {
+            var sb = _output.GetStringBuilder();
+            lock (_synchronized)
+            {
+                string text = sb.ToString();
+                sb.Clear();
+                return text;
+            }
+        }
+
+        /// <summary>Runs the commands and returns what the phone printed while doing so.</summary>
+        public string Run(params string[] commands)
+        {
+            Printed();
+            foreach (var command in commands)
+                _phone.Run(command);
+            return Printed();
+        }
+
+        /// <summary>The last screen printed: the lines after the last page title.</summary>
+        public string Screen(params string[] commands)
+        {
+            string printed = Run(commands);
+            return printed.Substring(printed.LastIndexOf("== ", StringComparison.Ordinal));
+        }
+
+        public void Dispose()
+        {
+            _phone.Quit();
+            Console.SetOut(_console);
+        }
+    }
+}
