@@ -122,7 +122,7 @@ namespace Teknik_Terimler
                 adım = "Ω";
                 deger = x;
             }
-            lblDirenc.Text =  Convert.ToString(deger.ToString() + " " + adım + " " + toleranstext);
+            lblDirenc.Text =  Convert.ToString(deger.ToString("G15") + " " + adım + " " + toleranstext);
         }
 
         void besBand() //5 Bantlı direnç hesabı
@@ -166,7 +166,7 @@ namespace Teknik_Terimler
                 adım = "Ω";
                 deger = x;
             }
-            lblDirenc.Text =  Convert.ToString(deger.ToString() + " " + adım + " " + toleranstext);
+            lblDirenc.Text =  Convert.ToString(deger.ToString("G15") + " " + adım + " " + toleranstext);
         }
 
         void hesapla1Click(object sender,EventArgs e)
@@ -477,8 +477,10 @@ private string ConvertToColorCode(string input)
 
     // Digits are picked by position in this string. Index 2 or 3 only lands on the first digit
     // after the separator because the separator is one character.
-    char[] basamakDizisi1 = girilenSayı.ToString().ToCharArray();
-    char[] basamakDizisi2 = girilenArtı.ToString().ToCharArray();
+    // G15 keeps the 15 significant digits that a double printed with on the phone's runtime, so
+    // 16.1 kΩ gives "16100" and not "16100.000000000002".
+    char[] basamakDizisi1 = girilenSayı.ToString("G15").ToCharArray();
+    char[] basamakDizisi2 = girilenArtı.ToString("G15").ToCharArray();
     
     if(pickerOmaj.SelectedIndex == 0) // ohm ise
     {
@@ -531,7 +533,7 @@ private string ConvertToColorCode(string input)
 
     else if(girilenSayı < 1) //Sayının 1'den küçük olduğu durum
     {
-        girilenSayı*=100;
+        girilenSayı = Math.Round(girilenSayı * 100);
         // The value is scaled by 100 so both digits become whole numbers. For example, 0.47
         // becomes 47, giving Sarı Mor and Gümüş (× 0.01).
         sonuc += renkler[(int)(girilenSayı)/10] + " ";
@@ -642,7 +644,7 @@ private string ConvertToColorCode(string input)
 
     else if(girilenSayı < 1) //Sayının 1'den küçük olduğu durum
     {
-        girilenSayı*=100;
+        girilenSayı = Math.Round(girilenSayı * 100);
         sonuc += renkler[(int)(girilenSayı)/10] + " ";
         sonuc += renkler[(int)(girilenSayı)%10] + " ";
          // For example, 0.47 kΩ is 470 Ω, 3 characters: 3 - 2 = 1 (Kahve), and 47 × 10 = 470.

@@ -36,12 +36,12 @@ namespace Teknik_Terimler
             //                  CENTIMETER, METER,   KILOMETER,  INCH,     YARD,         MILES,             NAUTICAL,        FEET,
             decimal[] dizi1 = { 1,          .01m,    .00001m,    .3937m,   .010936133m,  .00000621371192m,  .0000054m,       .032808m };   //centimeter
             decimal[] dizi2 = { 100,        1,       .001m,      39.37m,   1.0936133m,   .000621371192m,    .00054m,         3.2808m };    //meter
-            decimal[] dizi3 = { 100000,     1000,    1,          3937,     1093.6133m,   .621371192m,       .54m,            3280.8m };    //kilometer
+            decimal[] dizi3 = { 100000,     1000,    1,          39370,    1093.6133m,   .621371192m,       .54m,            3280.8m };    //kilometer
             decimal[] dizi4 = { 2.54m,      .0254m,  .0000254m,  1,        .0277777778m, .0000157828283m,   .0000137149028m, .08333m };    //inch
             decimal[] dizi5 = { 91.44m,     .9144m,  .0009144m,  36,       1,            .000568182m,       .000493737m,     3 };          //yard
             decimal[] dizi6 = { 160934.4m,  1609.344m, 1.609344m, 63360,   1760,         1,                 .868976m,        5280 };       //miles
             decimal[] dizi7 = { 185200,     1852,    1.852m,     72913.4m, 2025.37m,     1.15078m,          1,               6076.12m };   //Deniz Mili(Nauticalmiles)
-            decimal[] dizi8 = { 30.48m,     .3048m,  .0003048m,  12,       .3334m,       .000189394m,       .000164579m,     1 };          //feet
+            decimal[] dizi8 = { 30.48m,     .3048m,  .0003048m,  12,       .3333333333m,       .000189394m,       .000164579m,     1 };          //feet
 
             // If neither picker has a selection, the index is -1; no case matches for
             // pickerBirim1, and for pickerBirim2 the array lookup throws, which HesaplaClick

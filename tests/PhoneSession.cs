@@ -17,7 +17,7 @@ namespace Teknik_Terimler.Tests
 
         public string PropertiesFile { get; }
 
-        public PhoneSession(string propertiesFile = null, int settleMilliseconds = 100)
+        public PhoneSession(string propertiesFile = null, int settleMilliseconds = 0)
         {
             PropertiesFile = propertiesFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
             _synchronized = TextWriter.Synchronized(_output);
@@ -52,6 +52,17 @@ namespace Teknik_Terimler.Tests
         {
             string printed = Run(commands);
             return printed.Substring(printed.LastIndexOf("== ", StringComparison.Ordinal));
+        }
+
+        /// <summary>The text of the named element on a printed screen, such as "Label txtSonuç".</summary>
+        public static string Value(string screen, string element)
+        {
+            string start = "\n   " + element + ": ";
+            int at = screen.LastIndexOf(start, StringComparison.Ordinal);
+            Assert.True(at >= 0, element + " is not on the screen:\n" + screen);
+            at += start.Length;
+            int end = screen.IndexOf('\n', at);
+            return screen.Substring(at, end - at);
         }
 
         public void Dispose()
