@@ -48,9 +48,13 @@ namespace Phone
             _settle = settle;
         }
 
-        /// <summary>Starts the app, prints its first page, lets it run a second and prints again.</summary>
+        /// <summary>
+        /// Starts the app and prints its first page; lets it run a second, and on a slow start until
+        /// that page has handed over (ten seconds at most), and prints again.
+        /// </summary>
         public void Start()
         {
+            Page first = null;
             Main.Invoke(() =>
             {
                 _app = new App();
@@ -59,8 +63,11 @@ namespace Phone
                 Show(_app.MainPage);
                 _app.SendStart();
                 PrintScreen();
+                first = _app.MainPage;
             });
             Thread.Sleep(TimeSpan.FromSeconds(1));
+            for (int wait = 0; wait < 90 && _app.MainPage == first; wait++)
+                Thread.Sleep(100);
             Main.Invoke(PrintScreen);
         }
 
