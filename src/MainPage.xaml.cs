@@ -81,7 +81,7 @@ namespace Teknik_Terimler
         /// </summary>
         private async void LoadDataAsync()
         {
-            string url = "https://uygulama.example/uygulamalar";
+            string url = Environment.GetEnvironmentVariable("UYGULAMA_URL") ?? "https://uygulama.example/uygulamalar";
             var result = await GetSpanContentsAsync(url);
 
             string SonVer = result.SpanContents;
