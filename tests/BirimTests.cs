@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Xunit;
 
 namespace Teknik_Terimler.Tests
@@ -7,8 +6,6 @@ namespace Teknik_Terimler.Tests
     /// <summary>The unit pages: Uzunluk and Debi convert by tables, Güç and Basınç by a switch.</summary>
     public class BirimTests
     {
-        static readonly CultureInfo Turkish = new CultureInfo("tr-TR");
-
         [Fact]
         public void UzunlukConvertsSwapsAndRejectsEmptyInput()
         {
@@ -51,8 +48,8 @@ namespace Teknik_Terimler.Tests
                     for (int to = 0; to < unitSizes.Length; to++)
                     {
                         string screen = phone.Screen("pick pickerBirim1 " + from, "pick pickerBirim2 " + to, "tap hesaplaImage");
-                        double expected = double.Parse(input, Turkish) * unitSizes[from] / unitSizes[to];
-                        double actual = double.Parse(PhoneSession.Value(screen, "Label txtSonuç"), Turkish);
+                        double expected = double.Parse(input, PhoneSession.Turkish) * unitSizes[from] / unitSizes[to];
+                        double actual = double.Parse(PhoneSession.Value(screen, "Label txtSonuç"), PhoneSession.Turkish);
                         Assert.True(Math.Abs(actual / expected - 1) < tolerance, $"{page} {from} to {to}: {actual}, expected {expected}");
                     }
             }

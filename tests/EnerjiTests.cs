@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Xunit;
 
 namespace Teknik_Terimler.Tests
@@ -47,14 +46,13 @@ namespace Teknik_Terimler.Tests
                 if (threePhase) phone.Run("toggle swcLnRst");
                 string screen = phone.Screen("tap " + button, "type txtInput1 " + input1, "type txtInput2 " + input2,
                     "type txtInput3Sonuc " + input3, "tap hesaplaImage");
-                var turkish = new CultureInfo("tr-TR");
                 string[] shown = ac
                     ? new[] { "Label txtSonuc1", "Label txtSonuc2", "Label txtSonuc3", "Label txtSonuc4" }
                     : new[] { "Entry txtInput3Sonuc" };
                 for (int i = 0; i < results.Length; i++)
                 {
-                    double expected = double.Parse(results[i], turkish);
-                    double actual = double.Parse(PhoneSession.Value(screen, shown[i]), turkish);
+                    double expected = double.Parse(results[i], PhoneSession.Turkish);
+                    double actual = double.Parse(PhoneSession.Value(screen, shown[i]), PhoneSession.Turkish);
                     Assert.True(Math.Abs(actual - expected) < 1e-9, $"{shown[i]}: {actual}, expected {expected}");
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -14,6 +15,9 @@ namespace Teknik_Terimler.Tests
         readonly TextWriter _console = Console.Out;
         readonly TextWriter _synchronized;
         readonly Phone.Phone _phone;
+
+        /// <summary>The phone's culture, for reading the numbers it prints.</summary>
+        public static readonly CultureInfo Turkish = new CultureInfo("tr-TR");
 
         public string PropertiesFile { get; }
 
