@@ -88,8 +88,8 @@ namespace Teknik_Terimler
                 // The third field is optional, so a blank or bad value becomes null; any result
                 // that uses it then prints empty rather than raising an error.
                 decimal? value3 = decimal.TryParse(txtInput3.Text, out decimal value33) ? value33 : default(decimal?);
-                // Each picker pair maps to one state, 1 to 6; state 4 has no case and leaves the
-                // results unchanged.
+                // Each picker pair maps to one state, 1 to 6; mode 1 hides the second picker, so
+                // states 3 and 4 compute the same.
                 if (pickerBirim1.SelectedIndex == 0 && pickerBirim2.SelectedIndex == 0)
                 {
                     state = 1;
@@ -129,6 +129,7 @@ namespace Teknik_Terimler
                         txtSonuc1.Text = String.Format("{0:N2}", ((value2 / value1)));
                         break;
                     case 3:
+                    case 4:
                         // Cost per km from consumption per 100 km times unit price, e.g. 6 L and
                         // price 40 gives 2.40.
                         txtSonuc1.Text = String.Format("{0:N2}", (((value2 * value3) / carpan)));

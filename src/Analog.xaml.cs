@@ -76,11 +76,11 @@ namespace Teknik_Terimler
 
                 decimal Sonuc;
                 decimal Aralik = MaxRange - MinRange;
-                // Execution continues after this alert; in the sensor-to-signal modes a zero range
-                // then divides by zero and the catch shows its alert too.
+                // Nothing is computed after this alert, so no result or second alert follows.
                 if (Aralik == 0 || MinRange > MaxRange)
                 {
                     this.DisplayAlert("⚠️ Hatalı Giriş", "1- 'Min Range' 'Max Range'den büyük değer girilmiş olabilir.\n2- Min Range ve Max Range aynı değer girilmiş olabilir.", "OK");
+                    return;
                 }
 
                 switch (pickerBirim1.SelectedIndex)

@@ -145,9 +145,8 @@ namespace Teknik_Terimler
         {
             var emailMessenger = CrossMessaging.Current.EmailMessenger;
             // Nothing is sent, and the user is not told, unless the device supports HTML bodies
-            // and attachments as well as plain e-mail.
-            if (emailMessenger.CanSendEmail && emailMessenger.CanSendEmailBodyAsHtml &&
-                emailMessenger.CanSendEmailAttachments)
+            // as well as plain e-mail. No attachment is added, so attachment support is not required.
+            if (emailMessenger.CanSendEmail && emailMessenger.CanSendEmailBodyAsHtml)
             {
                 var email = new EmailMessageBuilder()
                  .To("")

@@ -77,10 +77,10 @@ namespace Teknik_Terimler
         {
             try
             {
-                // Convert.ToDecimal uses the current culture, so the decimal separator depends on
-                // the device; empty, non-numeric or out-of-range text throws and lands in the
-                // catch.
-                decimal sayı = Convert.ToDecimal(txtInput.Text);
+                // decimal.Parse uses the current culture, so the decimal separator depends on
+                // the device; a never-typed field, empty, non-numeric or out-of-range text throws
+                // and lands in the catch.
+                decimal sayı = decimal.Parse(txtInput.Text);
                 if (!swch.IsToggled) //bardan psi hesaplama   ör. 1 bar = 14,50377 psi            
                 {
                     // Integer ratio held as decimal keeps the factor exact: 145037738 / 10000000 =

@@ -90,7 +90,7 @@ namespace Teknik_Terimler
         private void HesaplaClick(object sender, EventArgs e)
         {
             //textboxboş mu kontrol et
-            if (txtInput.Text != "")
+            if (!string.IsNullOrEmpty(txtInput.Text))
             {
                 try
                 {

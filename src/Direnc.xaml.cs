@@ -366,16 +366,17 @@ namespace Teknik_Terimler
             // ohms, for example 4.7 with index 1 gives 4700.
             var coklama = new double[]{1, 1e3, 1e6, 1e9};
           
-            // Uses the current culture, the same as the TryParse in hesapla2Click, so text that
-            // passed there parses here too.
-            double sayi2 = Convert.ToDouble(dirençDeğer.Text);
+            // Reads a comma or a dot as the decimal mark, the same as the TryParse in hesapla2Click,
+            // so text that passed there parses here too.
+            double sayi2 = Convert.ToDouble(dirençDeğer.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             var deneme = coklama[pickerOmaj.SelectedIndex] * sayi2;
             return deneme;
         }
         void hesapla2Click(object sender,EventArgs e)
         {            
             double direnc_degeri;
-            if (double.TryParse(dirençDeğer.Text, out direnc_degeri))
+            // A negative value has no colour code, so it is invalid too.
+            if (double.TryParse(dirençDeğer.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out direnc_degeri) && direnc_degeri >= 0)
             {
                 // The parsed number is turned back into text with the current culture.
                 // ConvertToColorCode then swaps a comma for a dot before its invariant parse.

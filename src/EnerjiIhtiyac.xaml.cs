@@ -24,6 +24,9 @@ namespace Teknik_Terimler
         void secimAcDc(object sender, EventArgs e)
         {
             gecisAcDc();
+            // The third field changes from result to power factor, so nothing typed or shown under
+            // the other current is read.
+            SıfırlaClick(sender, e);
         }
 
         void secimLnRst(object sender, EventArgs e)
@@ -475,8 +478,8 @@ namespace Teknik_Terimler
             {
                 // The first two fields are parsed before the mode is read, so an empty field gives
                 // the input warning even in modes that would fill it with a result.
-                decimal input1T = Convert.ToDecimal(txtInput1.Text);
-                decimal input2T = Convert.ToDecimal(txtInput2.Text);
+                decimal input1T = decimal.Parse(txtInput1.Text);
+                decimal input2T = decimal.Parse(txtInput2.Text);
                 decimal input3T;
                 decimal sonuc = 0;
 

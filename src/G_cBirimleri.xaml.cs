@@ -65,9 +65,9 @@ namespace Teknik_Terimler
         {
             try
             {
-                // Convert.ToDecimal uses the current culture, so on a Turkish device "1,5" parses
-                // as 1.5.
-                Decimal val = Convert.ToDecimal(txtInput.Text);
+                // decimal.Parse uses the current culture, so on a Turkish device "1,5" parses
+                // as 1.5; a never-typed field throws rather than reading as 0.
+                Decimal val = decimal.Parse(txtInput.Text);
                 if (swch.IsToggled == false)
                 {
                     // The integer factors keep the arithmetic exact in decimal; for example 100 HP

@@ -79,9 +79,9 @@ namespace Teknik_Terimler
         // hesaplam fonk.
         void HesaplaClick(object sender, EventArgs e) 
         {
-            // Only the empty string is rejected here; whitespace or bad text is left to
-            // Convert.ToDecimal, which throws into the catch.
-            if (txtInput.Text != "")
+            // Only an empty or never-typed field is rejected here; whitespace or bad text is left
+            // to Convert.ToDecimal, which throws into the catch.
+            if (!string.IsNullOrEmpty(txtInput.Text))
             {
                 try
                 {

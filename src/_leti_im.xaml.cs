@@ -15,9 +15,8 @@ namespace Teknik_Terimler
         private void gönderClick(object sender, EventArgs e)
         {
             var emailMessenger = CrossMessaging.Current.EmailMessenger;
-            // Attachment support is required here too, even though no attachment is added.
-            if (emailMessenger.CanSendEmail && emailMessenger.CanSendEmailBodyAsHtml &&
-                emailMessenger.CanSendEmailAttachments)
+            // No attachment is added, so attachment support is not required.
+            if (emailMessenger.CanSendEmail && emailMessenger.CanSendEmailBodyAsHtml)
             {
                 var email = new EmailMessageBuilder()
                                     .To(txtKime.Text)

@@ -17,6 +17,11 @@ namespace Teknik_Terimler.Tests
                 screen = phone.Screen("tap sıfırlaImage");
                 Assert.Equal("", PhoneSession.Value(screen, "Entry txtInput2"));
                 Assert.Equal("0", PhoneSession.Value(screen, "Label txtSonuc1"));
+
+                // The second picker left on its second option, then hidden by mode 1.
+                screen = phone.Screen("pick pickerBirim1 2", "pick pickerBirim2 1", "pick pickerBirim1 1",
+                    "type txtInput2 6", "type txtInput3 40", "tap hesaplaImage");
+                Assert.Equal("2,40", PhoneSession.Value(screen, "Label txtSonuc1"));
             }
         }
 

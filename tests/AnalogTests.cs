@@ -48,8 +48,7 @@ namespace Teknik_Terimler.Tests
 
                 string badRange = phone.Run("pick pickerBirim1 1", "type txtInput1 50", "type txtInput2 100", "type txtInput3 100", "tap hesaplaImage");
                 Assert.Contains("ALERT ⚠️ Hatalı Giriş: 1- 'Min Range' 'Max Range'den büyük", badRange);
-                // The zero range then divides by zero, which the input-error alert reports as well.
-                Assert.Contains("ALERT ⚠️ Hatalı Giriş!: ", badRange);
+                Assert.DoesNotContain("ALERT ⚠️ Hatalı Giriş!: ", badRange);
             }
         }
 

@@ -100,6 +100,7 @@ namespace Teknik_Terimler.Tests
         [InlineData(0, "470", "Sarı Mor Kahve Altın")]              // trailing zero: 47 × 10
         [InlineData(0, "471", "Sarı Mor Kahve Siyah Altın")]        // three digits: 471 × 1
         [InlineData(1, "0,47", "Sarı Mor Kahve Altın")]             // 0.47 kΩ: 47 × 10
+        [InlineData(1, "4.7", "Sarı Mor Kırmızı Altın")]            // a dot is a decimal mark too: 47 × 100
         [InlineData(1, "16,1", "Kahve Mavi Kahve Kırmızı Altın")]   // 16.1 kΩ: 161 × 100
         [InlineData(1, "5", "Siyah Yeşil Turuncu Altın")]           // 5 kΩ: 05 × 1000
         [InlineData(1, "470", "Sarı Mor Sarı Altın")]               // 470 kΩ: 47 × 10⁴
@@ -112,7 +113,7 @@ namespace Teknik_Terimler.Tests
         }
 
         [Fact]
-        public void FourDigitOhmsRaiseTheAlertAndTextIsAnInvalidValue()
+        public void FourDigitOhmsRaiseTheAlertAndTextOrANegativeValueIsInvalid()
         {
             using (var phone = new PhoneSession())
             {
@@ -121,6 +122,7 @@ namespace Teknik_Terimler.Tests
                 Assert.Contains("ALERT ⚠️ Hata!!!: Hatalı Giriş!", printed);
                 Assert.Equal("", PhoneSession.Value(printed, "Label RenkKodu"));
 
+                Assert.Equal("Geçersiz direnç değeri!", PhoneSession.Value(phone.Screen("type dirençDeğer -0,57", "tap hesapla2Image"), "Label RenkKodu"));
                 Assert.Equal("Geçersiz direnç değeri!", PhoneSession.Value(phone.Screen("type dirençDeğer abc", "tap hesapla2Image"), "Label RenkKodu"));
             }
         }

@@ -171,7 +171,17 @@ namespace Teknik_Terimler.Tests
             {
                 string screen = phone.Screen("open İletişim", "type txtKonu Soru", "type txtAçıklama Merhaba");
                 Assert.Equal("destek@uygulama.example", PhoneSession.Value(screen, "Entry txtKime"));
-                Assert.Contains("EMAIL destek@uygulama.example | Soru | Merhaba", phone.Run("tap gönderImage"));
+                // This mail has no attachment, so a mail app that takes none sends it too.
+                var mail = Plugin.Messaging.CrossMessaging.Current.EmailMessenger;
+                mail.CanSendEmailAttachments = false;
+                try
+                {
+                    Assert.Contains("EMAIL destek@uygulama.example | Soru | Merhaba", phone.Run("tap gönderImage"));
+                }
+                finally
+                {
+                    mail.CanSendEmailAttachments = true;
+                }
 
                 screen = phone.Screen("tap sıfırlaImage");
                 Assert.Equal("", PhoneSession.Value(screen, "Entry txtKonu"));

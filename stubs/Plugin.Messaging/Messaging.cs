@@ -16,10 +16,10 @@ namespace Plugin.Messaging
 
     public class EmailMessenger
     {
-        // The phone has a mail app that takes HTML bodies and attachments.
+        // The phone has a mail app that takes HTML bodies and, unless a test says otherwise, attachments.
         public bool CanSendEmail => true;
         public bool CanSendEmailBodyAsHtml => true;
-        public bool CanSendEmailAttachments => true;
+        public bool CanSendEmailAttachments { get; set; } = true;
 
         public void SendEmail(EmailMessage email)
         {
