@@ -14,6 +14,16 @@ namespace Teknik_Terimler.Tests
     /// <summary>The version check, Ayarlar, Hakkında and İletişim.</summary>
     public class SurumTests
     {
+        /// <summary>An address on 127.0.0.1 where nothing listens.</summary>
+        static string FreeLocalUrl()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            return url;
+        }
+
         /// <summary>Serves the stand-in of the app's web page on 127.0.0.1, with the given latest version, as UYGULAMA_URL.</summary>
         sealed class AppWebPage : IDisposable
         {
@@ -21,10 +31,7 @@ namespace Teknik_Terimler.Tests
 
             public AppWebPage(string latestVersion)
             {
-                var free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-                free.Stop();
+                string url = FreeLocalUrl();
                 string page = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/web/uygulamalar.html"))
                     .Replace("Teknik Terimler 1.0.0", "Teknik Terimler " + latestVersion);
                 _listener.Prefixes.Add(url);
@@ -92,10 +99,7 @@ namespace Teknik_Terimler.Tests
         [Fact]
         public void WithNothingListeningTheErrorTextsAreStored()
         {
-            var closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            Environment.SetEnvironmentVariable("UYGULAMA_URL", "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/");
-            closed.Stop();
+            Environment.SetEnvironmentVariable("UYGULAMA_URL", FreeLocalUrl());
             try
             {
                 using (var phone = new PhoneSession())
