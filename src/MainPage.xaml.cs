@@ -126,7 +126,7 @@ namespace Teknik_Terimler
     public class FlyoutPageItem
     {
         public string Title { get; set; }
-        public string IS { get; set; }
+        public string IconSource { get; set; }
         public Type TargetType { get; set; }
     }
 }
