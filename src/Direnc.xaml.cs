@@ -83,7 +83,7 @@ namespace Teknik_Terimler
             double[] carpan = { 0,1  ,10 ,100 ,1000 ,10000 ,100000 , 1000000 , 10000000 , 100000000 , 1000000000 , 0.1,0.01};
             // Order matches the tolerance picker. Index 7 (±5%) is the default that sıfırla sets,
             // and index 0 (±20%) is the no-colour band.
-            string[] tolerans = { "±20%" , "±1%" , "±2%" , "±0.5%" , "±0.25%" , "±0.10%" , "±0.05%" , "±5%" , "±10%" };;
+            string[] tolerans = { "±20%" , "±1%" , "±2%" , "±0.5%" , "±0.25%" , "±0.10%" , "±0.05%" , "±5%" , "±10%" };
             double deger;
             string toleranstext;
             string adım = "Ω";

@@ -45,7 +45,7 @@ namespace Teknik_Terimler
             await Task.WhenAny
             (
                 Teknik_Logo.FadeTo(1, 100)
-            ); ;
+            );
 
 
             // MainPage must be set first; the cases below cast it to FlyoutPage to set Detail.

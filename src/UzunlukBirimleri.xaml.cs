@@ -116,35 +116,35 @@ namespace Teknik_Terimler
         void HesaplaPressed(object sender, EventArgs e) 
         {
             hesaplaImage.Opacity = 0.5;
-            hesaplaImage.Margin = new Thickness(8); ;
+            hesaplaImage.Margin = new Thickness(8);
         }
         void HesaplaReleased(object sender, EventArgs e) 
         {
             hesaplaImage.Opacity = 1;
-            hesaplaImage.Margin = new Thickness(5); ;
+            hesaplaImage.Margin = new Thickness(5);
         }
 
         // sıfırlama fonk.
         void SıfırlaPressed(object sender, EventArgs e) 
         {
             sıfırlaImage.Opacity = 0.5;
-            sıfırlaImage.Margin = new Thickness(8); ;
+            sıfırlaImage.Margin = new Thickness(8);
         }
         void SıfırlaReleased(object sender, EventArgs e) 
         {
             sıfırlaImage.Opacity = 1;
-            sıfırlaImage.Margin = new Thickness(5); ;
+            sıfırlaImage.Margin = new Thickness(5);
         }
 
         void infoPressed(object sender, EventArgs e)
         {
             infoImage.Opacity = 0.5;
-            infoImage.Margin = new Thickness(18); ;
+            infoImage.Margin = new Thickness(18);
         }
         void infoReleased(object sender, EventArgs e)
         {
             infoImage.Opacity = 1;
-            infoImage.Margin = new Thickness(15); ;
+            infoImage.Margin = new Thickness(15);
         }
 
         // sıfırlama fonk
