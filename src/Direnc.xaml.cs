@@ -122,7 +122,7 @@ namespace Teknik_Terimler
                 adım = "Ω";
                 deger = x;
             }
-            lblDirenc.Text =  Convert.ToString(deger.ToString("G15") + " " + adım + " " + toleranstext);
+            lblDirenc.Text =  deger.ToString("G15") + " " + adım + " " + toleranstext;
         }
 
         void besBand() //5 Bantlı direnç hesabı
@@ -166,7 +166,7 @@ namespace Teknik_Terimler
                 adım = "Ω";
                 deger = x;
             }
-            lblDirenc.Text =  Convert.ToString(deger.ToString("G15") + " " + adım + " " + toleranstext);
+            lblDirenc.Text =  deger.ToString("G15") + " " + adım + " " + toleranstext;
         }
 
         void hesapla1Click(object sender,EventArgs e)
@@ -292,35 +292,35 @@ namespace Teknik_Terimler
             renkkodları.Add("Gümüş",      Color.Silver);
 
 
-            double k = pickerRenk1.SelectedIndex;
+            int k = pickerRenk1.SelectedIndex;
             // SelectedIndex is -1 when nothing is chosen. It is clamped to 0 so the lookup gives
             // the transparent "Seçim Yok".
             if (k < 0) k = 0;
-            string renk1 = Renkler[Convert.ToInt16(k)];
+            string renk1 = Renkler[k];
             baxRenk1.BackgroundColor = renkkodları[renk1];
             boxRenk1.BackgroundColor = renkkodları[renk1];
 
-            double l = pickerRenk2.SelectedIndex;
+            int l = pickerRenk2.SelectedIndex;
             if (l < 0) l = 0;
-            string renk2 = Renkler[Convert.ToInt16(l)];
+            string renk2 = Renkler[l];
             baxRenk2.BackgroundColor = renkkodları[renk2];
             boxRenk2.BackgroundColor = renkkodları[renk2];
 
-            double m = pickerRenk3.SelectedIndex;
+            int m = pickerRenk3.SelectedIndex;
             if (m < 0) m = 0;
-            string renk3 = Renkler[Convert.ToInt16(m)];
+            string renk3 = Renkler[m];
             baxRenk3.BackgroundColor = renkkodları[renk3];
             boxRenk3.BackgroundColor = renkkodları[renk3];
 
-            double mly = pickerCarpan.SelectedIndex;
+            int mly = pickerCarpan.SelectedIndex;
             if (mly < 0) mly = 0;
-            string carpan = Renkler[Convert.ToInt16(mly)];
+            string carpan = Renkler[mly];
             baxCarpan.BackgroundColor = renkkodları[carpan];
             boxCarpan.BackgroundColor = renkkodları[carpan];
 
-            double tlr = pickerTolerans.SelectedIndex;
+            int tlr = pickerTolerans.SelectedIndex;
             if (tlr < 0) tlr = 0;
-            string tolerans = Renkler1[Convert.ToInt16(tlr)];
+            string tolerans = Renkler1[tlr];
             baxTolerans.BackgroundColor = renkkodları[tolerans];
             boxTolerans.BackgroundColor = renkkodları[tolerans];
         }
@@ -369,8 +369,7 @@ namespace Teknik_Terimler
             // Reads a comma or a dot as the decimal mark, the same as the TryParse in hesapla2Click,
             // so text that passed there parses here too.
             double sayi2 = Convert.ToDouble(dirençDeğer.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-            var deneme = coklama[pickerOmaj.SelectedIndex] * sayi2;
-            return deneme;
+            return coklama[pickerOmaj.SelectedIndex] * sayi2;
         }
         void hesapla2Click(object sender,EventArgs e)
         {            
@@ -554,8 +553,6 @@ private string ConvertToColorCode(string input)
     }
     else if (girilenSayı<100 && girilenSayı>10 && girilenSayı % 1 != 0) // Sayının 10'dan büyük, 100'den küçük  ve virgülden sonra 0 olmayan basamağı varlığı
     {
-        var real = Math.Floor(girilenSayı);
-     
         sonuc += renkler[int.Parse(basamakDizisi1[0].ToString())] + " ";
         sonuc += renkler[int.Parse(basamakDizisi1[1].ToString())] + " ";
         // Index 3 is the first digit after the separator. For example, "47.5" gives Sarı Mor Yeşil
@@ -672,8 +669,6 @@ private string ConvertToColorCode(string input)
     }
     else if (girilenSayı<100 && girilenSayı>10 && girilenSayı % 1 != 0) // Sayının 10'dan büyük, 100'den küçük  ve virgülden sonra 0 olmayan basamağı varlığı
     {
-        var real = Math.Floor(girilenSayı);
-     
         sonuc += renkler[int.Parse(basamakDizisi1[0].ToString())] + " ";
         sonuc += renkler[int.Parse(basamakDizisi1[1].ToString())] + " ";
         sonuc += renkler[int.Parse(basamakDizisi1[3].ToString())] + " ";
