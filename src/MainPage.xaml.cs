@@ -84,11 +84,8 @@ namespace Teknik_Terimler
             string url = Environment.GetEnvironmentVariable("UYGULAMA_URL") ?? "https://uygulama.example/uygulamalar";
             var result = await GetSpanContentsAsync(url);
 
-            string SonVer = result.SpanContents;
-            string ApkPath = result.ApkPath;
-
-            Application.Current.Properties["SonVer"] = SonVer;
-            Application.Current.Properties["ApkPath"] = ApkPath;
+            Application.Current.Properties["SonVer"] = result.SpanContents;
+            Application.Current.Properties["ApkPath"] = result.ApkPath;
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Teknik_Terimler
             // AppInfo.VersionString is the installed version, shown next to the app name.
             string appVersion = AppInfo.VersionString;
             Application.Current.Properties["UygulamaAdı"] = "Teknik Terimler";
-            lblSplash.Text = Application.Current.Properties["UygulamaAdı"] + " " + appVersion + "";
+            lblSplash.Text = Application.Current.Properties["UygulamaAdı"] + " " + appVersion;
             Application.Current.Properties["UygulamaAdı"] = "Teknik Terimler";
         }
 
