@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
 using Xamarin.Forms;
-using System.ComponentModel.Design;
-using Console = System.Console;
 using Plugin.Messaging;
 using Xamarin.Essentials;
 
@@ -77,7 +75,7 @@ namespace Teknik_Terimler
             }
 
         }
-        private async void StartFlashingApk(System.Threading.CancellationToken token)
+        private async void StartFlashingApk(CancellationToken token)
         {
             // Cancellation is checked only between fade cycles, so the label can finish one more
             // fade pair (up to about 1 second) after Cancel.
