@@ -119,7 +119,7 @@ namespace Teknik_Terimler
                     case 1:
                         // Litres per 100 km, e.g. 45 L over 600 km gives 7.50; cost per km is
                         // price times litres over distance.
-                        txtSonuc2.Text = String.Format("{0:N2}", (((value2 / value1) * 100)));
+                        txtSonuc2.Text = String.Format("{0:N2}", (((value2 / value1) * carpan)));
                         txtSonuc1.Text = String.Format("{0:N2}", (((value3 * value2) / value1)));
                         break;
                     case 2:
@@ -137,7 +137,7 @@ namespace Teknik_Terimler
                     case 5:
                         // Trip cost: consumption per 100 km times price times hundreds of km, e.g.
                         // 6, 40 and 300 km gives 720.
-                        txtSonuc1.Text = String.Format("{0:N2}", (((value2 * value3) * (value1 / 100))));
+                        txtSonuc1.Text = String.Format("{0:N2}", (((value2 * value3) * (value1 / carpan))));
                         break;
                     case 6:
                         // Here the second field is cost per km, so trip cost is distance times it;
