@@ -42,21 +42,21 @@ namespace Teknik_Terimler
               };
             // Thirds such as 1/60 are rounded to about nine significant digits, so results shown
             // with four decimals can drift slightly on large inputs.
-            decimal[] from_LSdk = new decimal[6]
+            decimal[] from_LDK = new decimal[6]
               {0.0166666667M, 1, 60,
               0.0000166666667M, 0.001M, 0.06M
               };
-            decimal[] from_LSs = new decimal[6]
+            decimal[] from_LSA = new decimal[6]
               {0.000277777778M, 0.0166666667M,
               1, 0.000000277777778M, 0.0000166666667M,
               0.001M};
-            decimal[] from_LH = new decimal[6]
+            decimal[] from_M3S = new decimal[6]
               {1000, 60000, 3600000, 1, 60, 3600
               };
-            decimal[] from_LHdk = new decimal[6]{16.6666667M, 1000, 60000,
+            decimal[] from_M3DK = new decimal[6]{16.6666667M, 1000, 60000,
               0.0166666667M, 1, 60};
 
-            decimal[] from_LHs = new decimal[6]
+            decimal[] from_M3SA = new decimal[6]
               { 0.277777778M,  16.6666667M,  1000,
               0.000277777778M, 0.0166666667M, 1};
 
@@ -68,19 +68,19 @@ namespace Teknik_Terimler
                     dönüşümsabiti = from_LS[pickerBirim2.SelectedIndex];
                     break;
                 case 1:
-                    dönüşümsabiti = from_LSdk[pickerBirim2.SelectedIndex];
+                    dönüşümsabiti = from_LDK[pickerBirim2.SelectedIndex];
                     break;
                 case 2:
-                    dönüşümsabiti = from_LSs[pickerBirim2.SelectedIndex];
+                    dönüşümsabiti = from_LSA[pickerBirim2.SelectedIndex];
                     break;
                 case 3:
-                    dönüşümsabiti = from_LH[pickerBirim2.SelectedIndex];
+                    dönüşümsabiti = from_M3S[pickerBirim2.SelectedIndex];
                     break;
                 case 4:
-                    dönüşümsabiti = from_LHdk[pickerBirim2.SelectedIndex];
+                    dönüşümsabiti = from_M3DK[pickerBirim2.SelectedIndex];
                     break;
                 case 5:
-                    dönüşümsabiti = from_LHs[pickerBirim2.SelectedIndex];
+                    dönüşümsabiti = from_M3SA[pickerBirim2.SelectedIndex];
                     break;
             }
             return dönüşümsabiti;
