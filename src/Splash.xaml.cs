@@ -16,14 +16,14 @@ namespace Teknik_Terimler
 
             // "Analog" is the start page when no choice has been stored; it is stored so
             // OnAppearing can read the key without checking for it.
-            string Slider = "Analog";
+            string anaSayfa = "Analog";
             if (Application.Current.Properties.ContainsKey("AnaSayfa"))
             {
-                Slider = Application.Current.Properties["AnaSayfa"].ToString();
+                anaSayfa = Application.Current.Properties["AnaSayfa"].ToString();
             }
             else
             {
-                Application.Current.Properties["AnaSayfa"] = Slider;
+                Application.Current.Properties["AnaSayfa"] = anaSayfa;
             }
 
             // AppInfo.VersionString is the installed version, shown next to the app name.
@@ -50,10 +50,10 @@ namespace Teknik_Terimler
 
             // MainPage must be set first; the cases below cast it to FlyoutPage to set Detail.
             Application.Current.MainPage = new MainPage();
-            string Slider = Application.Current.Properties["AnaSayfa"].ToString();
+            string anaSayfa = Application.Current.Properties["AnaSayfa"].ToString();
             // Each case opens the stored start page and records its index under "pickerDurum"; an
             // unmatched value leaves Detail as MainPage set it.
-            switch (Slider)
+            switch (anaSayfa)
             {
                 case null:
                 case "Analog":
