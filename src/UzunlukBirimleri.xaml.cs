@@ -85,11 +85,11 @@ namespace Teknik_Terimler
             {
                 try
                 {
-                    decimal sonuç = pickerDurum();
+                    decimal dönüşümsabiti = pickerDurum();
                     decimal sayı = Convert.ToDecimal(txtInput.Text);             
                     // The product is shown unrounded, so its number of decimals follows the
                     // factor, e.g. 2 km to miles gives 1.242742384.
-                    txtSonuç.Text = Convert.ToString(sayı * sonuç); 
+                    txtSonuç.Text = Convert.ToString(sayı * dönüşümsabiti); 
                 }
                 catch
                 {
